@@ -1,0 +1,6 @@
+/// <summary>
+/// The component that PositionExchanger adds to run its moves.
+/// </summary>
+public class GameElement : MonoBehaviourEx
+{
+}
