@@ -30,13 +30,17 @@ public static class Randomizer
         // seed.
         NewRandomGenerator();
         T buf = default(T);
+        bool found = false;
         foreach(T current in container)
         {
             if(filter(current))
             {
-                // buf == null never holds for non-null value types, so for those the first match
-                // is not kept as the fallback.
-                if(buf == null) buf = current;
+                // The first match is kept as the fallback.
+                if(!found)
+                {
+                    buf = current;
+                    found = true;
+                }
                 else
                 {
                     // Each later match is returned with probability one half, so earlier matches
