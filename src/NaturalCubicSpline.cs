@@ -258,18 +258,15 @@ public static class NaturalCubicSpline
 	{
 		// init list
 		List<Vector3> outPoints = new List<Vector3>();
-		// With granularity 10 the step is 0.1, so each cubic gives about 11 samples, and the
-		// shared end points appear twice; float accumulation may drop the sample at t = 1.
-		float step = 1.0f / granularity;
+		// With granularity 10 each cubic gives 11 samples, t = 0, 0.1, … 1, and the shared end
+		// points appear twice.
 		
 		// fill
 		for (int i = 0; i < CubicCount; i++)
 		{
-			float time = 0;
-			while(time <= 1.0f)
+			for (int sample = 0; sample <= granularity; sample++)
 			{
-				outPoints.Add( Eval(i, time) ); 
-				time += step;
+				outPoints.Add( Eval(i, sample / granularity) ); 
 			}
 		}
 		return outPoints;
