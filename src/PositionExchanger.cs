@@ -94,11 +94,11 @@ public class PositionExchanger
 		if(m_objectFirst.GetComponent<MonoBehaviourEx>()==null)
 			controlElementFirst = m_objectFirst.AddComponent<GameElement>() ;
 		else
-			controlElementFirst = m_objectFirst.GetComponent<GameElement>();
+			controlElementFirst = m_objectFirst.GetComponent<MonoBehaviourEx>();
 		if(m_objectSecond.GetComponent<MonoBehaviourEx>()==null)
 			controlElementSecond = m_objectSecond.AddComponent<GameElement>() ;
 		else
-			controlElementSecond = m_objectSecond.GetComponent<GameElement>();
+			controlElementSecond = m_objectSecond.GetComponent<MonoBehaviourEx>();
 		
 		// A negative exchange time swaps at once; zero still runs the animated path.
 		if(m_timeToExchanging >= 0)

@@ -17,6 +17,8 @@ public class SceneTests
         GameObject first = new GameObject("first"), second = new GameObject("second");
         first.transform.position = new Vector3(0, 0, 1);
         second.transform.position = new Vector3(4, 2, 3);
+        // A MonoBehaviourEx already on an object runs its move.
+        first.AddComponent<MonoBehaviourEx>();
         List<string> calls = new List<string>();
         PositionExchanger exchanger = new PositionExchanger();
         exchanger.OnAdd = obj => calls.Add("add " + obj.name);
