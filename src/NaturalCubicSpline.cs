@@ -306,9 +306,10 @@ public static class NaturalCubicSpline
 	/// </summary> 
 	public static Vector3 Tangent(float time)
 	{
-		// Maps a global time in [0,1] onto a cubic index; with 5 cubics, time 0.5 selects cubic 2.
-		int cubic = (int)((mCubics.Count - 1) * time);
-		return mCubics[cubic].Tangent (time - 1.0f / mCubics.Count);
+		// Maps a global time in [0,1] onto a cubic index and its local time; with 5 cubics, time 0.5
+		// is cubic 2 at 0.5, and time 1 is the end of the last cubic.
+		int cubic = System.Math.Min((int)(mCubics.Count * time), mCubics.Count - 1);
+		return mCubics[cubic].Tangent (mCubics.Count * time - cubic);
 	}
 	
 	/// <summary> 

@@ -47,6 +47,15 @@ public class SplineTests
             Assert.Equal(NaturalCubicSpline.Length(i) / 10, NaturalCubicSpline.NormLength(i), 5);
         }
 
+        // The tangent at a global time is the derivative of the cubic it falls in, at time * count - index.
+        foreach(float time in new[] { 0.5f, 0.9f })
+        {
+            int cubic = (int)(time * 3);
+            float t = time * 3 - cubic;
+            Vector3 slope = (NaturalCubicSpline.Eval(cubic, t + 0.01f) - NaturalCubicSpline.Eval(cubic, t - 0.01f)) * 50;
+            Assert.True(Vector3.Distance(slope, NaturalCubicSpline.Tangent(time)) < 0.01f, slope + " expected, got " + NaturalCubicSpline.Tangent(time));
+        }
+
         // Coincident neighbours give a segment that stays at the point.
         NaturalCubicSpline.Initialize(new List<Vector3> { s_points[0], s_points[1], s_points[1], s_points[2] }, 20, false);
         Assert.Equal(0, NaturalCubicSpline.Length(1));
