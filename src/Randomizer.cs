@@ -30,22 +30,16 @@ public static class Randomizer
         // seed.
         NewRandomGenerator();
         T buf = default(T);
-        bool found = false;
+        int found = 0;
         foreach(T current in container)
         {
             if(filter(current))
             {
-                // The first match is kept as the fallback.
-                if(!found)
+                // The first match is always kept; the n-th replaces it with probability 1/n, so
+                // every match is picked alike.
+                if(Int(1, ++found) == 1)
                 {
                     buf = current;
-                    found = true;
-                }
-                else
-                {
-                    // Each later match is returned with probability one half, so earlier matches
-                    // are favoured; the result is not uniform.
-                    if(Bool()) return current;
                 }
             }
         }

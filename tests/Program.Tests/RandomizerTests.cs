@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -20,6 +21,19 @@ public class RandomizerTests
         for(int i = 0; i < 200; i++)
             Assert.Contains(Randomizer.Select(s_numbers, x => x > 5), new[] { 7, 8, 9 });
         Assert.Equal(0, Randomizer.Select(s_numbers, x => x > 9));
+
+        // Every match is picked alike.
+        int[] counts = FilteredPicks(1);
+        Assert.All(new[] { 7, 8, 9 }, x => Assert.InRange(counts[x], 800, 1200));
+    }
+
+    static int[] FilteredPicks(int seed)
+    {
+        Randomizer.globalRandomGenerator = new Random(seed);
+        int[] counts = new int[10];
+        for(int i = 0; i < 3000; i++)
+            counts[Randomizer.Select(s_numbers, x => x > 5)]++;
+        return counts;
     }
 
     [Fact]
