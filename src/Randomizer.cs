@@ -26,9 +26,6 @@ public static class Randomizer
 
     public static T Select<T>(IList<T> container, Filter<T> filter)
     {
-        // Replaces the global generator on each call; two calls within the same tick get the same
-        // seed.
-        NewRandomGenerator();
         T buf = default(T);
         int found = 0;
         foreach(T current in container)

@@ -22,9 +22,10 @@ public class RandomizerTests
             Assert.Contains(Randomizer.Select(s_numbers, x => x > 5), new[] { 7, 8, 9 });
         Assert.Equal(0, Randomizer.Select(s_numbers, x => x > 9));
 
-        // Every match is picked alike.
+        // Every match is picked alike, from the global generator, so the same seed gives the same picks.
         int[] counts = FilteredPicks(1);
         Assert.All(new[] { 7, 8, 9 }, x => Assert.InRange(counts[x], 800, 1200));
+        Assert.Equal(counts, FilteredPicks(1));
     }
 
     static int[] FilteredPicks(int seed)
