@@ -133,12 +133,11 @@ public class PositionExchanger
 			// still sees both objects.
 			m_objectFirst = null;
 			m_objectSecond = null;
+			// Cleared only here, so Add is ignored until both objects have finished moving.
+			m_inAction = false;
 		}
 		else
 			onFinishReady = true;
-		// m_inAction is cleared after the first finisher, so Add can be called again while the
-		// other object is still moving.
-		m_inAction = false;
 	}
 	
 	//______________________________INLINEs__________________
