@@ -34,7 +34,12 @@ public static class ScreenShot
             ||
             s_targetTexture.height != height
         )
+        {
+            // The texture it replaces is destroyed, as the hidden camera is below.
+            if(s_targetTexture != null)
+                Object.Destroy(s_targetTexture);
             s_targetTexture = new RenderTexture(width, height, 16, textureFormat);
+        }
         // The hidden camera is cloned only when the source camera changes; moving the source
         // camera later is not followed.
         if(s_camera == null || camera.GetInstanceID() != s_cameraInstanceID)
