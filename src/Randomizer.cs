@@ -56,7 +56,7 @@ public static class Randomizer
 
         // A random permutation followed by truncation gives up to count distinct items; a count
         // larger than the list keeps them all.
-        buf = SortList<T>(buf);
+        buf = ShuffleList<T>(buf);
 
         if(count < buf.Count)
             buf.RemoveRange(count, buf.Count - count);
@@ -72,14 +72,14 @@ public static class Randomizer
             buf.Add(container[i]);    
         }
 
-        buf = SortList<T>(buf);
+        buf = ShuffleList<T>(buf);
 
         if(count < buf.Count)
             buf.RemoveRange(count, buf.Count - count);
         return buf;
     }
 
-    private static List<T> SortList<T>(IList<T> container)
+    private static List<T> ShuffleList<T>(IList<T> container)
     {
         List<T> buf = new List<T>();
         List<T> container_ = new List<T>(container);
