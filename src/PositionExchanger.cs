@@ -90,7 +90,7 @@ public class PositionExchanger
 		Vector3 prevPosFirst = new Vector3(m_objectFirst.transform.position.x, m_objectFirst.transform.position.y, m_objectSecond.transform.position.z);
 		Vector3 prevPosSecond = new Vector3(m_objectSecond.transform.position.x, m_objectSecond.transform.position.y, m_objectFirst.transform.position.z);
 		MonoBehaviourEx controlElementFirst = null;
-		MonoBehaviourEx controlElementSecond = null;;
+		MonoBehaviourEx controlElementSecond = null;
 		if(m_objectFirst.GetComponent<MonoBehaviourEx>()==null)
 			controlElementFirst = m_objectFirst.AddComponent<GameElement>() ;
 		else
